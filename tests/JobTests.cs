@@ -109,7 +109,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void ResumeRestoresTheGameAndTheNextPauseShowsAnAd () {
+	public void ResumeUnfreezesTheGameAndRestoresItsBanner () {
 		Play (toGame);
 		Play ("pause", "resume");
 		Assert.Equal (1f, Time.timeScale);
