@@ -6,7 +6,7 @@ using System.Linq;
 using UnityEngine;
 
 public static class Game {
-	// Every job, from launch to a later start.
+	// Every button and trigger, from launch to a later start.
 	static readonly string[] walkThrough = { "wait:4.1", "decline", "wait:4", "policy", "accept", "more", "rate", "play", "vr",
 		"walk:crowsound", "walk:charactertriger", "walk:Charactertriger2", "walk:DragonTrigger", "walk:DragonTrigger2",
 		"walk:hittingzombie", "walk:PointingOut", "walk:ZombiesSWakeup", "walk:ZombiesSWakeup2", "wait:6", "pause", "resume",

@@ -1,4 +1,4 @@
-// A test a job of shared/jobs.md through the example's scenes and words, then the rules the jobs rest on.
+// A test for each thing the game does, through the example's scenes and words, then the rules beneath them.
 using System;
 using System.IO;
 using System.Linq;
@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 	static readonly string[] triggers = { "crowsound", "charactertriger", "Charactertriger2", "DragonTrigger", "DragonTrigger2",
 		"hittingzombie", "PointingOut", "ZombiesSWakeup", "ZombiesSWakeup2" };
 	static readonly string[] toGame = { "wait:4.1", "accept", "play", "vr" };
@@ -17,7 +17,7 @@ public class JobTests {
 	admob.Admob admob = global::admob.Admob.Instance ();
 
 	// Each test is a new start of the game: nothing stored, no flag set.
-	public JobTests () {
+	public GameTests () {
 		Console.SetOut (output);
 		PlayerPrefs.SetInt ("accept", 0);
 		charactertriger.PlayerTriggered = Charactertriger2.PlayerTriggered2 = DragonTrigger.DragonTriggered = DragonTrigger2.DragonTriggered = Paused.mainClicked = false;
@@ -183,7 +183,7 @@ public class JobTests {
 		Assert.DoesNotContain (true, Flags ());
 	}
 
-	// The rules the jobs rest on.
+	// The rules beneath them.
 
 	[Fact]
 	public void EachPauseShowsAtMostOneAdFromTheFirstReadyNetwork () {
